@@ -1,0 +1,65 @@
+using System.Windows.Forms;
+
+namespace PmmSplitter
+{
+	static class NonModelManager
+	{
+		public static int Berify_MaxBoneCount;
+		public static int Berify_MaxSkinCount;
+		public static int Berify_MaxIKCount;
+
+		public static void SetDefault()
+		{
+			SelectType = SelectTypeKind.Ask;
+			Berify_MaxBoneCount = 0;
+			Berify_MaxSkinCount = 0;
+			Berify_MaxIKCount = 0;
+		}
+
+		/// <summary>
+		/// Stays None until SetDefault runs, so Ask shows no dialog before then.
+		/// </summary>
+		public static SelectTypeKind SelectType = SelectTypeKind.None;
+		public enum SelectTypeKind
+		{
+			None ,
+			Ask ,
+			OpenFile ,
+			Verify
+		}
+
+		/// <summary>
+		/// The dialog appears only while SelectType is Ask. The chosen mode is kept, so later
+		/// models reuse it without asking. A non-OK result leaves Ask in place.
+		/// </summary>
+		public static SelectTypeKind Ask()
+		{
+			if( SelectType == SelectTypeKind.Ask ) {
+				using( ModelSelectForm form = new ModelSelectForm() ) {
+					if( form.ShowDialog() == DialogResult.OK ) {
+						if( form.IsSelectFile ) {
+							SelectType = SelectTypeKind.OpenFile;
+						}
+						else {
+							if( form.IsVerify ) {
+								SelectType = SelectTypeKind.Verify;
+								// A non-numeric limit throws here. Limits read before it keep
+								// their new values, and the rest keep their earlier ones.
+								try {
+									Berify_MaxBoneCount = form.MaxBoneCount;
+									Berify_MaxSkinCount = form.MaxSkinCount;
+									Berify_MaxIKCount = form.MaxIKCount;
+								}
+								catch { }
+							}
+							else {
+								SelectType = SelectTypeKind.None;
+							}
+						}
+					}
+				}
+			}
+			return SelectType;
+		}
+	}
+}
