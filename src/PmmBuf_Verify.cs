@@ -1125,9 +1125,8 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						// Rotation.X is read a second time; the first value is overwritten and the
-						// record takes 32 bytes of floats.
-						boneState.Rotation.X    = System.BitConverter.ToSingle( buf, curIndex );
+						// The eighth float is a value of its own, kept for the save.
+						boneState.Value         = System.BitConverter.ToSingle( buf, curIndex );
 						curIndex        = curIndex + 0x04;
 						if( isSizeOver( curIndex ) )
 						{
