@@ -33,24 +33,24 @@ namespace PMDEditor
 				Stream s = r.BaseStream;
 				s.Position = 7;
 				Header.ModelName = BytesStringProc.GetString( r.ReadBytes( 20 ), 0 );
-				s.Position += 256;
+				s.Seek( 256, SeekOrigin.Current );
 
 				// vertices, face indices, materials
-				s.Position += r.ReadUInt32() * 38L;
-				s.Position += r.ReadUInt32() * 2L;
-				s.Position += r.ReadUInt32() * 70L;
+				s.Seek( r.ReadUInt32() * 38L, SeekOrigin.Current );
+				s.Seek( r.ReadUInt32() * 2L, SeekOrigin.Current );
+				s.Seek( r.ReadUInt32() * 70L, SeekOrigin.Current );
 
 				for( int i = r.ReadUInt16(); 0 < i; i-- ) {
 					MMD_Bone bone = new MMD_Bone();
 					bone.Name = BytesStringProc.GetString( r.ReadBytes( 20 ), 0 );
-					s.Position += 19;
+					s.Seek( 19, SeekOrigin.Current );
 					BoneList.Add( bone );
 				}
 
 				for( int i = r.ReadUInt16(); 0 < i; i-- ) {
-					s.Position += 4;
+					s.Seek( 4, SeekOrigin.Current );
 					int chainLength = r.ReadByte();
-					s.Position += 6 + chainLength * 2;
+					s.Seek( 6 + chainLength * 2, SeekOrigin.Current );
 					IKList.Add( new MMD_IK() );
 				}
 
@@ -59,7 +59,7 @@ namespace PMDEditor
 					skin.Name = BytesStringProc.GetString( r.ReadBytes( 20 ), 0 );
 					uint vertexCount = r.ReadUInt32();
 					byte type = r.ReadByte();
-					s.Position += vertexCount * 16L;
+					s.Seek( vertexCount * 16L, SeekOrigin.Current );
 					if( type != 0 ) {
 						SkinList.Add( skin );
 					}
