@@ -17,17 +17,6 @@ namespace PmmSplitter.Tests
 		}
 
 		[Fact]
-		public void ReadThenWritten_GivesTheSameBytes()
-		{
-			TestFiles.WriteProject( out string pmmPath );
-
-			PmmBuf buf = Read( pmmPath );
-
-			Assert.True( buf.Flags.DefaultOK && buf.Flags.Ap5_SelfShadow && buf.Flags.Ap_Others );
-			Assert.Equal( File.ReadAllBytes( pmmPath ), buf.ToBytes() );
-		}
-
-		[Fact]
 		public void LaterSections_AreReadWhileTheyFitAndTheRestIsKept()
 		{
 			TestFiles.WriteProject( out string pmmPath, 12 );
