@@ -60,9 +60,10 @@ namespace PmmSplitter
 					// モーフの数を念のためマイナスもチェックして
 					while( 0 <= maxSkinCount )
 					{
-						// A failed attempt may leave NextStartIndex past the bone data, so it is
-						// reset before each morph try.
+						// A failed attempt may leave NextStartIndex past the bone data and SkinCount
+						// at the count that failed, so both are reset before each morph try.
 						result.NextStartIndex   = backupForBoneCount;
+						result.SkinCount        = -1;
 
 						result                  = VerifySkinCount( buf, result, maxSkinCount, false, skinOutsideList.ToArray() );
 						// ゼロキーフレ不整合だったら
@@ -539,11 +540,12 @@ namespace PmmSplitter
 				catch
 				{
 					// An out-of-range read that ends past buf stops the search; any other
-					// exception falls through and the count is accepted.
+					// exception rejects this count.
 					if( isSizeOver( curIndex ) )
 					{
 						break;
 					}
+					continue;
 				}
 				ret.Success     = true;
 				break;
@@ -828,6 +830,7 @@ namespace PmmSplitter
 					{
 						break;
 					}
+					continue;
 				}
 				ret.Success     = true;
 				break;
@@ -971,8 +974,7 @@ namespace PmmSplitter
 					{
 						continue;
 					}
-					// This tests SkinKeyCount, not VisibleKeyCount.
-					if( !zeroKey && model.SkinKeyCount == 0 )
+					if( !zeroKey && model.VisibleKeyCount == 0 )
 					{
 						continue;
 					}
@@ -1214,6 +1216,7 @@ namespace PmmSplitter
 					{
 						break;
 					}
+					continue;
 				}
 				ret.Success     = true;
 				break;
