@@ -43,14 +43,16 @@ namespace PmmSplitter
 						else {
 							if( form.IsVerify ) {
 								SelectType = SelectTypeKind.Verify;
-								// A non-numeric limit throws here. Limits read before it keep
-								// their new values, and the rest keep their earlier ones.
+								// A non-numeric limit throws here; Ask is then kept, as on
+								// Cancel, so no analysis runs with the earlier limits.
 								try {
 									Berify_MaxBoneCount = form.MaxBoneCount;
 									Berify_MaxSkinCount = form.MaxSkinCount;
 									Berify_MaxIKCount = form.MaxIKCount;
 								}
-								catch { }
+								catch {
+									SelectType = SelectTypeKind.Ask;
+								}
 							}
 							else {
 								SelectType = SelectTypeKind.None;
