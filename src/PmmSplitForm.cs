@@ -700,7 +700,11 @@ namespace PmmSplitter
 					// 開く
 					if ( ofd.ShowDialog() == DialogResult.OK )
 					{
+						// 解析モードの指定に関わらず強制解析で読み込む
+						bool forcedVerify = MenuItem_ForceVerify.Checked;
+						MenuItem_ForceVerify.Checked = true;
 						LoadPmm( ofd.FileName );
+						MenuItem_ForceVerify.Checked = forcedVerify;
 					}
 				}
 			}
@@ -1748,7 +1752,9 @@ namespace PmmSplitter
 				}
 			}
 			catch( Exception )
-			{}
+			{
+				MessageBox.Show("保存に失敗しました.", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 
