@@ -61,7 +61,7 @@ namespace PmmSplitter
 		/// <summary>
 		/// The registered names, in ID order: a model's entry is ID - 1.
 		/// </summary>
-		public PmmBuf_BufText[] ModelWidnowNames;
+		public PmmBuf_BufText[] ModelWindowNames;
 		public PmmBuf_Model[] Models;
 
 		public PmmBuf_CameraKey CameraInitKeys;
@@ -77,7 +77,7 @@ namespace PmmSplitter
 		/// <summary>
 		/// In ID order: an accessory's entry is its ID.
 		/// </summary>
-		public PmmBuf_BufText[] AcsWidnowNames;
+		public PmmBuf_BufText[] AcsWindowNames;
 		public PmmBuf_Acs[] Acses;
 
 		byte[] m_frameWindow;
@@ -143,7 +143,7 @@ namespace PmmSplitter
 
 			m_header = new byte[53];
 			ModelCount = 0;
-			ModelWidnowNames = new PmmBuf_BufText[0];
+			ModelWindowNames = new PmmBuf_BufText[0];
 			Models = new PmmBuf_Model[0];
 
 			CameraInitKeys = new PmmBuf_CameraKey() { InitializeKey = true };
@@ -156,7 +156,7 @@ namespace PmmSplitter
 
 			m_acsHeader = new byte[5];
 			AcsCount = 0;
-			AcsWidnowNames = new PmmBuf_BufText[0];
+			AcsWindowNames = new PmmBuf_BufText[0];
 			Acses = new PmmBuf_Acs[0];
 
 			m_frameWindow = new byte[28];
@@ -194,7 +194,7 @@ namespace PmmSplitter
 				throw new InvalidDataException( "not a pmm file: " + path );
 			}
 			ModelCount = r.ReadByte();
-			ModelWidnowNames = PmmBuf_Record.ReadArray( r, ModelCount, ( i ) => new PmmBuf_BufText( 20 ) );
+			ModelWindowNames = PmmBuf_Record.ReadArray( r, ModelCount, ( i ) => new PmmBuf_BufText( 20 ) );
 			Flags.Header = true;
 
 			PmmBuf_Model[] models = new PmmBuf_Model[ModelCount];
@@ -216,7 +216,7 @@ namespace PmmSplitter
 
 			m_acsHeader = r.ReadBlock( m_acsHeader.Length );
 			AcsCount = r.ReadByte();
-			AcsWidnowNames = PmmBuf_Record.ReadArray( r, AcsCount, ( i ) => new PmmBuf_BufText( 100 ) );
+			AcsWindowNames = PmmBuf_Record.ReadArray( r, AcsCount, ( i ) => new PmmBuf_BufText( 100 ) );
 			Acses = PmmBuf_Record.ReadArray( r, AcsCount, ( i ) => new PmmBuf_Acs() );
 			Flags.Acs = true;
 
@@ -369,7 +369,7 @@ namespace PmmSplitter
 
 			w.Write( m_header );
 			w.Write( (byte) ModelCount );
-			PmmBuf_Record.WriteArray( w, ModelWidnowNames );
+			PmmBuf_Record.WriteArray( w, ModelWindowNames );
 			foreach( PmmBuf_Model model in Models ) {
 				model.Write( w );
 			}
@@ -386,7 +386,7 @@ namespace PmmSplitter
 
 			w.Write( m_acsHeader );
 			w.Write( (byte) AcsCount );
-			PmmBuf_Record.WriteArray( w, AcsWidnowNames );
+			PmmBuf_Record.WriteArray( w, AcsWindowNames );
 			PmmBuf_Record.WriteArray( w, Acses );
 
 			w.Write( m_frameWindow );

@@ -912,9 +912,9 @@ namespace PmmSplitter
 
 
 			// モデル名
-			PmmBuf_BufText Model_i = m_pmmBuf.ModelWidnowNames[id1 - 1];
-			m_pmmBuf.ModelWidnowNames[id1 - 1]					= m_pmmBuf.ModelWidnowNames[id2 - 1];
-			m_pmmBuf.ModelWidnowNames[id2 - 1]					= Model_i;
+			PmmBuf_BufText Model_i = m_pmmBuf.ModelWindowNames[id1 - 1];
+			m_pmmBuf.ModelWindowNames[id1 - 1]					= m_pmmBuf.ModelWindowNames[id2 - 1];
+			m_pmmBuf.ModelWindowNames[id2 - 1]					= Model_i;
 			
 		}
 
@@ -1049,7 +1049,7 @@ namespace PmmSplitter
 				// 名前
 				txtModelName.Text = model.ModelName;
 				// The window name is taken by list position, not by ID.
-				txtFrameModelName.Text = m_pmmBuf.ModelWidnowNames[(selectedIndex)].Name;
+				txtFrameModelName.Text = m_pmmBuf.ModelWindowNames[(selectedIndex)].Name;
 
 
 				// ID
@@ -1133,7 +1133,7 @@ namespace PmmSplitter
 			}
 
 			// モデル名
-			m_pmmBuf.ModelWidnowNames							= RemoveAtFromArray( m_pmmBuf.ModelWidnowNames, id-1 );
+			m_pmmBuf.ModelWindowNames							= RemoveAtFromArray( m_pmmBuf.ModelWindowNames, id-1 );
 			--m_pmmBuf.ModelCount;
 
 
@@ -1211,7 +1211,7 @@ namespace PmmSplitter
 
 			// 名前
 			txtAcsName.Text = acs.AcsName;
-			txtFrameAcsName.Text = m_pmmBuf.AcsWidnowNames[selectedIndex].Name;
+			txtFrameAcsName.Text = m_pmmBuf.AcsWindowNames[selectedIndex].Name;
 
 
 			// キー数
@@ -1265,9 +1265,9 @@ namespace PmmSplitter
 
 
 			// アクセサリ名
-			PmmBuf_BufText Acs_i = m_pmmBuf.AcsWidnowNames[id1];
-			m_pmmBuf.AcsWidnowNames[id1]						= m_pmmBuf.AcsWidnowNames[id2];
-			m_pmmBuf.AcsWidnowNames[id2]						= Acs_i;
+			PmmBuf_BufText Acs_i = m_pmmBuf.AcsWindowNames[id1];
+			m_pmmBuf.AcsWindowNames[id1]						= m_pmmBuf.AcsWindowNames[id2];
+			m_pmmBuf.AcsWindowNames[id2]						= Acs_i;
 			
 		}
 
@@ -1382,7 +1382,7 @@ namespace PmmSplitter
 			}
 
 			// アクセ名
-			m_pmmBuf.AcsWidnowNames								= RemoveAtFromArray( m_pmmBuf.AcsWidnowNames, id );
+			m_pmmBuf.AcsWindowNames								= RemoveAtFromArray( m_pmmBuf.AcsWindowNames, id );
 			--m_pmmBuf.AcsCount;
 
 
@@ -1470,7 +1470,7 @@ namespace PmmSplitter
 					if ( selectedIndex < 0 ) { return; }
 
 					// Window names are indexed by list position here, as in SelectModel.
-					m_pmmBuf.ModelWidnowNames[selectedIndex].Name = txtFrameModelName.Text;
+					m_pmmBuf.ModelWindowNames[selectedIndex].Name = txtFrameModelName.Text;
 					InitializeModelList();
 					lstModel.SelectedIndex = selectedIndex;
 				}
@@ -1503,7 +1503,7 @@ namespace PmmSplitter
 					if ( selectedIndex < 0 ) { return; }
 
 					// Accessory window names are indexed by list position here.
-					m_pmmBuf.AcsWidnowNames[selectedIndex].Name = txtFrameAcsName.Text;
+					m_pmmBuf.AcsWindowNames[selectedIndex].Name = txtFrameAcsName.Text;
 					InitializeAcsList();
 					lstAcs.SelectedIndex = selectedIndex;
 				}
@@ -1866,7 +1866,7 @@ namespace PmmSplitter
 			model.ModelName							= pmd.Header.ModelName;
 			model.ModelPath							= pmdPath;
 			// The window name slot is found by ID minus one, because model IDs start at 1.
-			m_pmmBuf.ModelWidnowNames[model.ModelID - 1].Name = model.ModelName;
+			m_pmmBuf.ModelWindowNames[model.ModelID - 1].Name = model.ModelName;
 
 
 			// 描き直し

@@ -152,7 +152,7 @@ namespace PmmSplitter.Tests
 			Assert.Equal( new[] { "00 : ModelB", "01 : ModelA" }, Items( "lstModel" ) );
 			PmmBuf saved = SaveAndReadBack();
 			Assert.Equal( new[] { 2, 1 }, saved.Models.Select( m => (int) m.ModelID ) );
-			Assert.Equal( new[] { "窓B", "窓A" }, saved.ModelWidnowNames.Select( n => n.Name ) );
+			Assert.Equal( new[] { "窓B", "窓A" }, saved.ModelWindowNames.Select( n => n.Name ) );
 		}
 
 		[Fact]
@@ -166,7 +166,7 @@ namespace PmmSplitter.Tests
 			PmmBuf saved = SaveAndReadBack();
 			Assert.Equal( new[] { "ModelB" }, saved.Models.Select( m => m.ModelName ) );
 			Assert.Equal( new[] { 0, 1 }, saved.Models.Select( m => (int) m.ModelIndex ).Concat( saved.Models.Select( m => (int) m.ModelID ) ) );
-			Assert.Equal( new[] { "窓B" }, saved.ModelWidnowNames.Select( n => n.Name ) );
+			Assert.Equal( new[] { "窓B" }, saved.ModelWindowNames.Select( n => n.Name ) );
 			Assert.Equal( new byte[] { 0 }, saved.AdditionFlags_Model );
 			Assert.Equal( new[] { 2.5f }, saved.EdgeValue_Models );
 			Assert.Equal( new byte[] { 0 }, saved.SelfShadowFlags );
@@ -184,7 +184,7 @@ namespace PmmSplitter.Tests
 			Assert.Equal( "01 : 新しい名前", Items( "lstModel" )[1] );
 			PmmBuf saved = SaveAndReadBack();
 			Assert.Equal( "新しい名前", saved.Models[1].ModelName );
-			Assert.Equal( "新しい窓", saved.ModelWidnowNames[1].Name );
+			Assert.Equal( "新しい窓", saved.ModelWindowNames[1].Name );
 		}
 
 		[Fact]
@@ -200,7 +200,7 @@ namespace PmmSplitter.Tests
 			Assert.Equal( "モデルC", saved.Models[1].ModelName );
 			Assert.Equal( other, saved.Models[1].ModelPath );
 			Assert.Equal( other, saved.Models[1].LoadPmdPath );
-			Assert.Equal( "モデルC", saved.ModelWidnowNames[1].Name );
+			Assert.Equal( "モデルC", saved.ModelWindowNames[1].Name );
 		}
 
 		[Fact]
@@ -220,7 +220,7 @@ namespace PmmSplitter.Tests
 			PmmBuf saved = SaveAndReadBack();
 			Assert.Equal( @"C:\acs\other.x", saved.Acses[1].AcsPath );
 			Assert.Equal( "別アクセ", saved.Acses[1].AcsName );
-			Assert.Equal( "別登録", saved.AcsWidnowNames[1].Name );
+			Assert.Equal( "別登録", saved.AcsWindowNames[1].Name );
 		}
 
 		[Fact]
@@ -239,7 +239,7 @@ namespace PmmSplitter.Tests
 			PmmBuf saved = SaveAndReadBack();
 			Assert.Equal( new[] { "Acs0" }, saved.Acses.Select( a => a.AcsName ) );
 			Assert.Equal( new[] { 0, 0 }, new[] { saved.Acses[0].AcsID, saved.Acses[0].AcsIndex }.Select( b => (int) b ) );
-			Assert.Equal( new[] { "登録A" }, saved.AcsWidnowNames.Select( n => n.Name ) );
+			Assert.Equal( new[] { "登録A" }, saved.AcsWindowNames.Select( n => n.Name ) );
 			Assert.Equal( new byte[] { 1, 0 }, saved.AdditionFlags_Model );
 			Assert.Equal( new byte[] { 0 }, saved.AdditionFlags_Acs );
 		}
