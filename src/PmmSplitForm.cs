@@ -912,9 +912,9 @@ namespace PmmSplitter
 
 
 			// モデル名
-			PmmBuf_BufText Model_i = m_pmmBuf.ModelWindowNames[id1 - 1];
+			PmmBuf_BufText windowName = m_pmmBuf.ModelWindowNames[id1 - 1];
 			m_pmmBuf.ModelWindowNames[id1 - 1]					= m_pmmBuf.ModelWindowNames[id2 - 1];
-			m_pmmBuf.ModelWindowNames[id2 - 1]					= Model_i;
+			m_pmmBuf.ModelWindowNames[id2 - 1]					= windowName;
 			
 		}
 
@@ -1265,9 +1265,9 @@ namespace PmmSplitter
 
 
 			// アクセサリ名
-			PmmBuf_BufText Acs_i = m_pmmBuf.AcsWindowNames[id1];
+			PmmBuf_BufText windowName = m_pmmBuf.AcsWindowNames[id1];
 			m_pmmBuf.AcsWindowNames[id1]						= m_pmmBuf.AcsWindowNames[id2];
-			m_pmmBuf.AcsWindowNames[id2]						= Acs_i;
+			m_pmmBuf.AcsWindowNames[id2]						= windowName;
 			
 		}
 
