@@ -4,16 +4,16 @@ namespace PmmSplitter
 {
 	static class NonModelManager
 	{
-		public static int Berify_MaxBoneCount;
-		public static int Berify_MaxSkinCount;
-		public static int Berify_MaxIKCount;
+		public static int Verify_MaxBoneCount;
+		public static int Verify_MaxSkinCount;
+		public static int Verify_MaxIKCount;
 
 		public static void SetDefault()
 		{
 			SelectType = SelectTypeKind.Ask;
-			Berify_MaxBoneCount = 0;
-			Berify_MaxSkinCount = 0;
-			Berify_MaxIKCount = 0;
+			Verify_MaxBoneCount = 0;
+			Verify_MaxSkinCount = 0;
+			Verify_MaxIKCount = 0;
 		}
 
 		/// <summary>
@@ -46,9 +46,9 @@ namespace PmmSplitter
 								// A non-numeric limit throws here; Ask is then kept, as on
 								// Cancel, so no analysis runs with the earlier limits.
 								try {
-									Berify_MaxBoneCount = form.MaxBoneCount;
-									Berify_MaxSkinCount = form.MaxSkinCount;
-									Berify_MaxIKCount = form.MaxIKCount;
+									Verify_MaxBoneCount = form.MaxBoneCount;
+									Verify_MaxSkinCount = form.MaxSkinCount;
+									Verify_MaxIKCount = form.MaxIKCount;
 								}
 								catch {
 									SelectType = SelectTypeKind.Ask;

@@ -301,7 +301,7 @@ namespace PmmSplitter
 
 					case NonModelManager.SelectTypeKind.Verify:
 						PmmBuf_Verify.VerifyResult result = PmmBuf_Verify.VerifyModel( buf, startIndex,
-							NonModelManager.Berify_MaxBoneCount, NonModelManager.Berify_MaxSkinCount, NonModelManager.Berify_MaxIKCount );
+							NonModelManager.Verify_MaxBoneCount, NonModelManager.Verify_MaxSkinCount, NonModelManager.Verify_MaxIKCount );
 						if( !result.Success ) {
 							throw new InvalidDataException( "the forced analysis failed: " + model.ModelName );
 						}

@@ -82,9 +82,9 @@ namespace PmmSplitter.Tests
 		{
 			TestFiles.WriteProject( out string pmmPath );
 			NonModelManager.SelectType = NonModelManager.SelectTypeKind.Verify;
-			NonModelManager.Berify_MaxBoneCount = 4;
-			NonModelManager.Berify_MaxSkinCount = 6;
-			NonModelManager.Berify_MaxIKCount = 4;
+			NonModelManager.Verify_MaxBoneCount = 4;
+			NonModelManager.Verify_MaxSkinCount = 6;
+			NonModelManager.Verify_MaxIKCount = 4;
 			try {
 				PmmBuf buf = new PmmBuf();
 				buf.ForcedVerify = true;
