@@ -350,7 +350,7 @@ namespace PmmSplitter
 							break;
 						}
 
-						if( key.Selected != (byte)0 && key.Selected != (byte)1 )
+						if( key.Selected != 0 && key.Selected != 1 )
 						{
 							break;
 						}
@@ -526,7 +526,7 @@ namespace PmmSplitter
 							break;
 						}
 
-						if( key.Selected != (byte)0 && key.Selected != (byte)1 )
+						if( key.Selected != 0 && key.Selected != 1 )
 						{
 							break;
 						}
@@ -713,7 +713,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( key.Selected != (byte)0 && key.Selected != (byte)1 )
+						if( key.Selected != 0 && key.Selected != 1 )
 						{
 							break;
 						}
@@ -814,7 +814,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( key.Selected != (byte)0 && key.Selected != (byte)1 )
+						if( key.Selected != 0 && key.Selected != 1 )
 						{
 							break;
 						}
@@ -931,7 +931,7 @@ namespace PmmSplitter
 					{
 						break;
 					}
-					if( key.Display != (byte)0 && key.Display != (byte)1 )
+					if( key.Display != 0 && key.Display != 1 )
 					{
 						break;
 					}
@@ -943,7 +943,7 @@ namespace PmmSplitter
 						// the catch.
 						key.IK[ ikCount ]  = buf[ curIndex ];
 						curIndex        = curIndex + 0x01;
-						if( key.IK[ ikCount ] != (byte)0 && key.IK[ ikCount ] != (byte)1 )
+						if( key.IK[ ikCount ] != 0 && key.IK[ ikCount ] != 1 )
 						{
 							break;
 						}
@@ -958,7 +958,7 @@ namespace PmmSplitter
 					{
 						continue;
 					}
-					if( key.Selected != (byte)0 && key.Selected != (byte)1 )
+					if( key.Selected != 0 && key.Selected != 1 )
 					{
 						continue;
 					}
@@ -1040,7 +1040,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( visibleKey1.Display != (byte)0 && visibleKey1.Display != (byte)1 )
+						if( visibleKey1.Display != 0 && visibleKey1.Display != 1 )
 						{
 							break;
 						}
@@ -1051,7 +1051,7 @@ namespace PmmSplitter
 							visibleKey1.IK[ ikCount2 ]  = buf[ curIndex ];
 							curIndex        = curIndex + 0x01;
 
-							if( visibleKey1.IK[ ikCount2 ] != (byte)0 && visibleKey1.IK[ ikCount2 ] != (byte)1 )
+							if( visibleKey1.IK[ ikCount2 ] != 0 && visibleKey1.IK[ ikCount2 ] != 1 )
 							{
 								break;
 							}
@@ -1067,7 +1067,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( visibleKey1.Selected != (byte)0 && visibleKey1.Selected != (byte)1 )
+						if( visibleKey1.Selected != 0 && visibleKey1.Selected != 1 )
 						{
 							break;
 						}
@@ -1141,7 +1141,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( boneState.Moved != (byte)0 && boneState.Moved != (byte)1 )
+						if( boneState.Moved != 0 && boneState.Moved != 1 )
 						{
 							break;
 						}
@@ -1153,7 +1153,7 @@ namespace PmmSplitter
 							break;
 						}
 						// フラグは０か１でしかない
-						if( boneState.Selected != (byte)0 && boneState.Selected != (byte)1 )
+						if( boneState.Selected != 0 && boneState.Selected != 1 )
 						{
 							break;
 						}
@@ -1200,7 +1200,7 @@ namespace PmmSplitter
 						{
 							break;
 						}
-						if( model.IKState[ ikCount3 ] != (byte)0 && model.IKState[ ikCount3 ] != (byte)1 )
+						if( model.IKState[ ikCount3 ] != 0 && model.IKState[ ikCount3 ] != 1 )
 						{
 							break;
 						}
