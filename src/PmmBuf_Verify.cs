@@ -568,39 +568,39 @@ namespace PmmSplitter
 		static bool IsNormalIpl( PmmBuf_IPL ipl )
 		{
 			// Each Bezier control value must lie in 0 to 127 inclusive.
-			const int MIN_POS_OF_COMMA_IN_IPL = 0;
-			const int MAX_POS_OF_COMMA_IN_IPL = 127;
+			const int MIN_IPL_VALUE = 0;
+			const int MAX_IPL_VALUE = 127;
 
-			if( ipl.X0 < MIN_POS_OF_COMMA_IN_IPL )
+			if( ipl.X0 < MIN_IPL_VALUE )
 			{
 				return false;
 			}
-			if( ipl.Y0 < MIN_POS_OF_COMMA_IN_IPL )
+			if( ipl.Y0 < MIN_IPL_VALUE )
 			{
 				return false;
 			}
-			if( ipl.X1 < MIN_POS_OF_COMMA_IN_IPL )
+			if( ipl.X1 < MIN_IPL_VALUE )
 			{
 				return false;
 			}
-			if( ipl.Y1 < MIN_POS_OF_COMMA_IN_IPL )
+			if( ipl.Y1 < MIN_IPL_VALUE )
 			{
 				return false;
 			}
 
-			if( MAX_POS_OF_COMMA_IN_IPL < ipl.X0 )
+			if( MAX_IPL_VALUE < ipl.X0 )
 			{
 				return false;
 			}
-			if( MAX_POS_OF_COMMA_IN_IPL < ipl.Y0 )
+			if( MAX_IPL_VALUE < ipl.Y0 )
 			{
 				return false;
 			}
-			if( MAX_POS_OF_COMMA_IN_IPL < ipl.X1 )
+			if( MAX_IPL_VALUE < ipl.X1 )
 			{
 				return false;
 			}
-			if( MAX_POS_OF_COMMA_IN_IPL < ipl.Y1 )
+			if( MAX_IPL_VALUE < ipl.Y1 )
 			{
 				return false;
 			}
