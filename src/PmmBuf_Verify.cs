@@ -872,11 +872,11 @@ namespace PmmSplitter
 			var ret         = r;
 			ret.Success     = false;
 			int firstOfData = curIndex;
-			int iKCount     = maxIKCount;
-			for( ; 0 <= iKCount ; --iKCount )
+			int ikCount     = maxIKCount;
+			for( ; 0 <= ikCount ; --ikCount )
 			{
 				// 一回あかんかったやつはチェックしない
-				if( outIKCountDic.ContainsKey( iKCount ) )
+				if( outIKCountDic.ContainsKey( ikCount ) )
 				{
 					continue;
 				}
@@ -886,7 +886,7 @@ namespace PmmSplitter
 				{
 					// The display key holds one byte per IK, so its size depends on the IK count
 					// being tried.
-					model.VisibleInitKeys               = new PmmBuf_VisibleKey( iKCount );
+					model.VisibleInitKeys               = new PmmBuf_VisibleKey( ikCount );
 					model.VisibleInitKeys.InitializeKey = true;
 					var key = model.VisibleInitKeys;
 
@@ -936,19 +936,19 @@ namespace PmmSplitter
 						break;
 					}
 
-					int ikCount = 0;
-					for( ; ikCount < iKCount; ++ikCount )
+					int ikCounter = 0;
+					for( ; ikCounter < ikCount; ++ikCounter )
 					{
 						// These reads have no size check, so an overrun throws and is handled by
 						// the catch.
-						key.IK[ ikCount ]  = buf[ curIndex ];
+						key.IK[ ikCounter ]  = buf[ curIndex ];
 						curIndex        = curIndex + 0x01;
-						if( key.IK[ ikCount ] != 0 && key.IK[ ikCount ] != 1 )
+						if( key.IK[ ikCounter ] != 0 && key.IK[ ikCounter ] != 1 )
 						{
 							break;
 						}
 					}
-					if( ikCount < iKCount )
+					if( ikCounter < ikCount )
 					{
 						continue;
 					}
@@ -983,91 +983,91 @@ namespace PmmSplitter
 					int visibleKeyCounter = 0;
 					for( ; visibleKeyCounter < model.VisibleKeyCount ; ++visibleKeyCounter )
 					{
-						model.VisibleKeys[ visibleKeyCounter ]    = new PmmBuf_VisibleKey( iKCount );
+						model.VisibleKeys[ visibleKeyCounter ]    = new PmmBuf_VisibleKey( ikCount );
 
-						var visibleKey1 = model.VisibleKeys[ visibleKeyCounter ];
+						var visibleKey = model.VisibleKeys[ visibleKeyCounter ];
 
-						visibleKey1.DataIndex   = System.BitConverter.ToInt32( buf, curIndex );
+						visibleKey.DataIndex   = System.BitConverter.ToInt32( buf, curIndex );
 						curIndex        = curIndex + 0x04;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
 						// キーインデックスの上限
-						if( visibleKey1.DataIndex > MAX_KEY_COUNT )
+						if( visibleKey.DataIndex > MAX_KEY_COUNT )
 						{
 							break;
 						}
 
-						visibleKey1.Frame       = System.BitConverter.ToInt32( buf, curIndex );
+						visibleKey.Frame       = System.BitConverter.ToInt32( buf, curIndex );
 						curIndex        = curIndex + 0x04;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( visibleKey1.Frame > model.LastFrame )
+						if( visibleKey.Frame > model.LastFrame )
 						{
 							break;
 						}
-						if( visibleKey1.Frame < 0 )
+						if( visibleKey.Frame < 0 )
 						{
 							break;
 						}
-						visibleKey1.BeforeIndex = System.BitConverter.ToInt32( buf, curIndex );
+						visibleKey.BeforeIndex = System.BitConverter.ToInt32( buf, curIndex );
 						curIndex        = curIndex + 0x04;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( MAX_KEY_COUNT < visibleKey1.BeforeIndex )
+						if( MAX_KEY_COUNT < visibleKey.BeforeIndex )
 						{
 							break;
 						}
-						visibleKey1.AfterIndex  = System.BitConverter.ToInt32( buf, curIndex );
+						visibleKey.AfterIndex  = System.BitConverter.ToInt32( buf, curIndex );
 						curIndex        = curIndex + 0x04;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( MAX_KEY_COUNT < visibleKey1.AfterIndex )
+						if( MAX_KEY_COUNT < visibleKey.AfterIndex )
 						{
 							break;
 						}
 
-						visibleKey1.Display     = buf[ curIndex ];
+						visibleKey.Display     = buf[ curIndex ];
 						curIndex        = curIndex + 0x01;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( visibleKey1.Display != 0 && visibleKey1.Display != 1 )
+						if( visibleKey.Display != 0 && visibleKey.Display != 1 )
 						{
 							break;
 						}
 
-						int ikCount2 = 0;
-						for( ; ikCount2 < iKCount ; ++ikCount2 )
+						int keyIKCounter = 0;
+						for( ; keyIKCounter < ikCount ; ++keyIKCounter )
 						{
-							visibleKey1.IK[ ikCount2 ]  = buf[ curIndex ];
+							visibleKey.IK[ keyIKCounter ]  = buf[ curIndex ];
 							curIndex        = curIndex + 0x01;
 
-							if( visibleKey1.IK[ ikCount2 ] != 0 && visibleKey1.IK[ ikCount2 ] != 1 )
+							if( visibleKey.IK[ keyIKCounter ] != 0 && visibleKey.IK[ keyIKCounter ] != 1 )
 							{
 								break;
 							}
 						}
-						if( ikCount2 < iKCount )
+						if( keyIKCounter < ikCount )
 						{
 							break;
 						}
 
-						visibleKey1.Selected     = buf[ curIndex ];
+						visibleKey.Selected     = buf[ curIndex ];
 						curIndex        = curIndex + 0x01;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( visibleKey1.Selected != 0 && visibleKey1.Selected != 1 )
+						if( visibleKey.Selected != 0 && visibleKey.Selected != 1 )
 						{
 							break;
 						}
@@ -1190,22 +1190,22 @@ namespace PmmSplitter
 					}
 
 					// IK flags must be 0 or 1; the section ends right after them.
-					model.IKState   = new byte[ iKCount ];
-					int ikCount3 = 0;
-					for( ; ikCount3 < iKCount ; ++ikCount3 )
+					model.IKState   = new byte[ ikCount ];
+					int ikStateCounter = 0;
+					for( ; ikStateCounter < ikCount ; ++ikStateCounter )
 					{
-						model.IKState[ ikCount3 ]    = buf[ curIndex ];
+						model.IKState[ ikStateCounter ]    = buf[ curIndex ];
 						curIndex        = curIndex + 0x01;
 						if( isSizeOver( curIndex ) )
 						{
 							break;
 						}
-						if( model.IKState[ ikCount3 ] != 0 && model.IKState[ ikCount3 ] != 1 )
+						if( model.IKState[ ikStateCounter ] != 0 && model.IKState[ ikStateCounter ] != 1 )
 						{
 							break;
 						}
 					}
-					if( ikCount3 < iKCount )
+					if( ikStateCounter < ikCount )
 					{
 						continue;
 					}
@@ -1224,7 +1224,7 @@ namespace PmmSplitter
 
 			if( ret.Success )
 			{
-				ret.IKCount         = iKCount;
+				ret.IKCount         = ikCount;
 				ret.NextStartIndex  = curIndex;
 				ret.NextModelBuf    = model;
 			}
